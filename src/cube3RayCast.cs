@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class cube3RayCast : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+
+	// Update is called once per frame
+	void Update ()
+	{
+		// Casts 100 units along this object's local down axis. The flag is only ever set here,
+		// never cleared, so one hit keeps it true.
+		RaycastHit hit;
+		Vector3 forward = transform.TransformDirection(Vector3.down);
+		Debug.DrawRay(transform.position, forward * 100, Color.blue);
+
+
+		if(Physics.Raycast(transform.position, forward, out hit, 100)) {
+			if (hit.collider.gameObject.tag == "parkingPlace") {
+				Debug.Log ("Hit to the parking place cube 3");
+
+				ConstantsClass.cube3Parked = true;
+				Debug.Log ("Cube3" + ConstantsClass.cube3Parked);
+			}
+		}
+	}
+}
