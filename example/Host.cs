@@ -37,6 +37,8 @@ public static class Host {
 		string[] words = line.Split (new [] { ' ' }, 2);
 		string argument = words.Length > 1 ? words [1] : "";
 		var named = GameObject.Find (argument);
+		var truck = GameObject.Find ("Truck");
+		var other = Engine.objects.Find (o => o.tag == argument);
 		float seconds;
 		if (words [0] == "click" && named != null) {
 			Input.mousePosition = named.transform.position;
@@ -48,6 +50,13 @@ public static class Host {
 		} else if (words [0] == "wait" && float.TryParse (argument, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) {
 			for (int frame = (int)Math.Round (seconds * 10); frame > 0 && !Engine.quit; frame--)
 				Engine.Frame (0.1f);
+		} else if (words [0] == "hit" && truck != null && other != null) {
+			truck.SendMessage ("OnCollisionEnter", new Collision { gameObject = other });
+			Engine.Frame (0);
+		} else if (words [0] == "drive" && truck != null && named != null) {
+			truck.transform.position = named.transform.position;
+			named.SendMessage ("OnTriggerEnter", truck.GetComponent<Collider> ());
+			Engine.Frame (0);
 		} else if (line == "show") {
 			Show ();
 		} else {
@@ -89,6 +98,49 @@ public static class Host {
 			}
 			Buttons (null, "BackBtn NextB");
 			hidden = "LoadingView";
+		} else if (scene == "FreeMode") {
+			Make (scene).AddComponent<FreeModePauseButtonScript> ();
+			WithAudio ("Music").AddComponent<MusicControl> ();
+			Buttons (null, "PauseButton");
+			Buttons (Make ("PauseDialogBox"), "ResumeButton HomeButton NextButton RetryButton");
+			hidden = "PauseDialogBox";
+		} else if (scene.StartsWith ("Level")) {
+			var level = Make ("Level");
+			level.AddComponent<LevelAccomplished> ();
+			level.AddComponent<TimeCounter> ().mytime = 200;
+			level.AddComponent<PauseButtonScript> ();
+			level.AddComponent<WaterAnimation> ();
+			WithAudio ("Music").AddComponent<MusicControl> ();
+			Buttons (null, "PauseButton WaterThrowButton");
+			Buttons (Make ("PauseDialogBox"), "ResumeButton HomeButton NextButton RetryButton");
+			Buttons (Make ("GameOverDialogBox"), "RetryButton HomeButton");
+			Buttons (Make ("LevelCompleteDialogBox"), "NextButton");
+			Make ("TimerTextMesh", Make ("Clock")).AddComponent<TextMesh> ();
+			var health = Make ("Health");
+			foreach (string step in "250 200 150 100 50".Split (' '))
+				Make ("Health" + step, health);
+			// The world: the truck with a corner at each side, Truck2 at the plane with the fire
+			// behind it, the plane's trigger, and the parking trigger above a spot that takes all
+			// four corners.
+			var truck = Box ("Truck", "Bus", null, 0, 1, 0);
+			truck.AddComponent<HealthManager> ();
+			truck.AddComponent<GameOver> ();
+			Make ("Corner1", truck).AddComponent<cube1RayCast> ().transform.position = new Vector3 (-1, 1, -2);
+			Make ("Corner2", truck).AddComponent<cube2RayCast> ().transform.position = new Vector3 (1, 1, -2);
+			Make ("Corner3", truck).AddComponent<cube3RayCast> ().transform.position = new Vector3 (-1, 1, 2);
+			Make ("Corner4", truck).AddComponent<cube4RayCast> ().transform.position = new Vector3 (1, 1, 2);
+			Make ("Truck2").AddComponent<RayCast> ().transform.position = new Vector3 (0, 1, 50);
+			var fire = Box ("Fire", "Col", null, 0, 1, 30);
+			for (int flame = 0; flame <= 8; flame++)
+				Make ("Fire" + flame, fire);
+			Box ("PlaneRescue", "Untagged", Make ("Target").AddComponent<TargetScript> ().gameObject, 50, 1, 0).AddComponent<PlaneRescueScript> ();
+			Box ("Parking", "Untagged", null, 100, 1, 0).AddComponent<ParkingScript> ();
+			Box ("parkingPlace", "parkingPlace", null, 100, -1, 0).GetComponent<BoxCollider> ().size = new Vector3 (4, 1, 6);
+			Make ("EnvColliders", null, "EnvColliders");
+			Make ("Cone", null, "Cone");
+			hidden = "PauseDialogBox GameOverDialogBox LevelCompleteDialogBox WaterThrowButton PopUpForWaterAnimation Truck2 Water"
+				+ " Health200 Health150 Health100 Health50 ParkingFlash Joystick FireBar AnimationShowingCamera Controls HudLayer"
+				+ " Objective Path Player";
 		}
 		Wire ();
 		foreach (var o in Engine.objects) {
@@ -122,6 +174,13 @@ public static class Host {
 		var o = new GameObject (name) { tag = tag };
 		if (parent != null)
 			o.transform.parent = parent.transform;
+		return o;
+	}
+
+	static GameObject Box (string name, string tag, GameObject parent, float x, float y, float z) {
+		var o = Make (name, parent, tag);
+		o.transform.position = new Vector3 (x, y, z);
+		o.AddComponent<BoxCollider> ();
 		return o;
 	}
 
