@@ -10,7 +10,7 @@ using UnityEngine;
 
 public static class Host {
 
-	public static readonly string[] Scenes = { "MainMenu", "PlayModeSelection", "LevelSelection", "FreeMode",
+	static readonly string[] Scenes = { "MainMenu", "PlayModeSelection", "LevelSelection", "FreeMode",
 		"Level1", "Level2", "Level3", "Level4", "Level5", "Level6", "Level7", "Level8", "Level9", "Level10" };
 
 	// Where two scripts name one thing differently, the field on the left gets the object on the right.
@@ -33,6 +33,7 @@ public static class Host {
 			Do (line.Trim ());
 	}
 
+	// Runs one command. Only the frames of wait take time; the others are of no length.
 	public static void Do (string line) {
 		string[] words = line.Split (new [] { ' ' }, 2);
 		string argument = words.Length > 1 ? words [1] : "";
@@ -48,7 +49,7 @@ public static class Host {
 			Input.keyDown = KeyCode.Escape;
 			Engine.Frame (0);
 		} else if (words [0] == "wait" && float.TryParse (argument, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) {
-			for (int frame = (int)Math.Round (seconds * 10); frame > 0 && !Engine.quit; frame--)
+			for (int frame = (int)Math.Round (seconds * 10); frame > 0; frame--)
 				Engine.Frame (0.1f);
 		} else if (words [0] == "hit" && truck != null && other != null) {
 			truck.SendMessage ("OnCollisionEnter", new Collision { gameObject = other });

@@ -74,7 +74,6 @@ namespace UnityEngine {
 			Engine.objects.Add (this);
 		}
 
-		public bool activeSelf => active;
 		// An object counts as active only while it and all its parents are.
 		public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
@@ -116,7 +115,7 @@ namespace UnityEngine {
 	public class Transform : Component {
 		readonly List<Transform> children = new List<Transform> ();
 		Transform parentTransform;
-		public Vector3 localPosition;
+		Vector3 localPosition;
 
 		public Transform parent {
 			get => parentTransform;
@@ -316,7 +315,7 @@ namespace UnityEngine {
 	// The player loop that the host drives: scene loads, frames and coroutines.
 	public static class Engine {
 		public static readonly List<GameObject> objects = new List<GameObject> ();
-		public static string[] scenes;
+		internal static string[] scenes;
 		public static bool quit;
 		internal static string nextScene;
 		static Action<string> layOut;

@@ -90,12 +90,15 @@ public class LevelTests {
 	[Fact]
 	public void ParkingOnTheSpotCompletesTheLevelAndUnlocksTheNext () {
 		Play (ToLevel1 + "drive PlaneRescue; click WaterThrowButton; wait 11; drive Parking; wait 1; show; click NextButton; "
-			+ "show; click Level2; click NextB");
+			+ "show; click Level2; click BackBtn; click CareerMode; click NextB; click PauseButton; click NextButton; "
+			+ "click Level2; click NextB");
 		ShownIn (0, "scene Level1 timeScale 0", "LevelCompleteDialogBox on", "Clock off", "Controls off", "PauseButton off",
 			"MiniMapCamera off", "WaterThrowButton off", "Health off", "pref  =2");
 		ShownIn (1, "Lock2 off", "Lock3 on");
 		Assert.Equal (1, Count ("ad AdMob.showInterstitial"));
-		Assert.Equal ("scene Level2", Scenes () [^1]);
+		// BackBtn resets the pick to Level1.
+		Assert.Equal (new [] { "scene LevelSelection", "scene PlayModeSelection", "scene LevelSelection", "scene Level1",
+			"scene LevelSelection", "scene Level2" }, Scenes () [^6..]);
 	}
 
 	[Fact]
