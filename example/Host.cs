@@ -144,8 +144,9 @@ public static class Host {
 				+ " Objective Path Player";
 		}
 		Wire ();
+		string[] hiddenNames = hidden.Split (' ');
 		foreach (var o in Engine.objects) {
-			if (Array.IndexOf (hidden.Split (' '), o.name) >= 0)
+			if (Array.IndexOf (hiddenNames, o.name) >= 0)
 				o.SetActive (false);
 		}
 	}

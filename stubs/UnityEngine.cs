@@ -289,10 +289,11 @@ namespace UnityEngine {
 				var box = o.GetComponent<BoxCollider> ();
 				if (box == null || !o.activeInHierarchy)
 					continue;
+				var center = o.transform.position;
 				float near = 0, far = float.PositiveInfinity;
 				bool inside = true;
 				for (int axis = 0; axis < 3; axis++) {
-					float start = origin [axis] - o.transform.position [axis], half = box.size [axis] / 2, step = direction [axis];
+					float start = origin [axis] - center [axis], half = box.size [axis] / 2, step = direction [axis];
 					inside &= Math.Abs (start) < half;
 					if (step == 0) {
 						if (Math.Abs (start) > half)
