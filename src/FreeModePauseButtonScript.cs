@@ -61,6 +61,7 @@ public class FreeModePauseButtonScript : MonoBehaviour {
 					Time.timeScale = 1;
 					PauseDialogBox.SetActive(false);
 					ConstantsClass.isGamePaused = false;	
+					Clock.SetActive(true);
 					Controls.SetActive(true);	
 					PauseButton.SetActive(true);
 				}

@@ -5,7 +5,7 @@ public class RayCast : MonoBehaviour {
 	public GameObject Fire8,Fire7,Fire6,Fire5,Fire4,Fire3,Fire2,Fire1,Fire0,Fire;
 
 
-	float CounterC;
+	float CounterC=10f;
 	float counter=10f;
 
 	// Use this for initialization

@@ -79,6 +79,11 @@ public class LevelTests {
 		ShownIn (1, "Fire8 off", "Fire6 off", "Fire1 on", "Fire0 on", "Fire on", "Truck2 on");
 		ShownIn (2, "Fire0 off", "Fire off", "Truck on", "Truck2 off", "Water off", "Path on", "SmoothFollow on",
 			"Controls on", "MiniMapCamera on");
+		// A collider that is not the fire, first in the cannon's ray, puts out nothing.
+		Play (ToLevel1 + "drive PlaneRescue");
+		GameObject.Find ("Parking").transform.position = new Vector3 (0, 1, 40);
+		Then ("click WaterThrowButton; wait 1; show");
+		Shown ("Fire0 on", "Fire on", "Truck2 on");
 	}
 
 	[Fact]
@@ -122,7 +127,7 @@ public class LevelTests {
 			+ "click PauseButton; click NextButton; escape; click FreeMode; escape; show; click HomeButton");
 		ShownIn (0, "scene FreeMode timeScale 1", "Music on playing", "PauseDialogBox off");
 		ShownIn (1, "scene FreeMode timeScale 0", "PauseDialogBox on", "Clock off", "Controls off");
-		ShownIn (2, "scene FreeMode timeScale 1", "PauseDialogBox off", "Controls on");
+		ShownIn (2, "scene FreeMode timeScale 1", "PauseDialogBox off", "Clock on", "Controls on");
 		ShownIn (3, "scene FreeMode timeScale 0", "PauseDialogBox on");
 		Assert.Equal (new [] { "scene MainMenu", "scene FreeMode", "scene FreeMode", "scene LevelSelection", "scene MainMenu",
 			"scene FreeMode", "scene MainMenu" }, Scenes ());
