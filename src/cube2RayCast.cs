@@ -8,11 +8,11 @@ public class cube2RayCast : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         RaycastHit hit;//if we hit something with our raycast
-        Vector3 DownOfThecubes = transform.TransformDirection(Vector3.down);//tells the rays of our code wher to hit at 
-        Debug.DrawRay(transform.position, DownOfThecubes * 100, Color.green);//Defines the Ray color and position
+        Vector3 down = transform.TransformDirection(Vector3.down);//tells the rays of our code wher to hit at 
+        Debug.DrawRay(transform.position, down * 100, Color.green);//Defines the Ray color and position
         // Only the nearest collider within 100 units straight down counts; something in between
         // blocks detection.
-        if (Physics.Raycast(transform.position, DownOfThecubes, out hit, 100) && (hit.collider.gameObject.tag == "parkingPlace"))
+        if (Physics.Raycast(transform.position, down, out hit, 100) && (hit.collider.gameObject.tag == "parkingPlace"))
         {
             Debug.Log("Hit to the parking place cube 2");
             // Never cleared here, so it stays true afterwards.

@@ -13,11 +13,11 @@ public class cube4RayCast : MonoBehaviour {
 		// Casts 100 units along this object's local down axis. The flag is only ever set here,
 		// never cleared, so one hit keeps it true.
 		RaycastHit hit;
-		Vector3 forward = transform.TransformDirection(Vector3.down);
-		Debug.DrawRay(transform.position, forward * 100, Color.red);
+		Vector3 down = transform.TransformDirection(Vector3.down);
+		Debug.DrawRay(transform.position, down * 100, Color.red);
 
 
-		if(Physics.Raycast(transform.position, forward, out hit, 100)) {
+		if(Physics.Raycast(transform.position, down, out hit, 100)) {
 			if (hit.collider.gameObject.tag == "parkingPlace") {
 				Debug.Log ("Hit to the parking place  cube 4");
 
